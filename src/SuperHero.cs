@@ -205,10 +205,10 @@ public partial class SuperHero : MonoBehaviour {
 		// before the failed screen.
 		GameConstants.isGameOver = true;
 
-		StartCoroutine (DeathDaely());
+		StartCoroutine (DeathDelay());
 	}
 
-	IEnumerator DeathDaely()
+	IEnumerator DeathDelay()
 	{	
 		yield return new WaitForSeconds (7);
 
